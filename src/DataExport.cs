@@ -9,6 +9,7 @@ using System.Reflection;
 using System.Diagnostics;
 using System.Net;
 using telmeren.Winforms.Controls.ThreadSafe;
+using TextBox = System.Windows.Forms.TextBox;
 
 namespace telmeren.Ikelo.DataExport
 {
@@ -240,7 +241,7 @@ namespace telmeren.Ikelo.DataExport
             txt.Append("Date;");
             txt.Append("ID;");
             txt.Append("Client;");
-            txt.Append("Client Remarks");
+            txt.Append("Client Remarks;");
             txt.Append("Country;");
             txt.Append("DateBirth;");
             txt.Append("Gender;");
@@ -428,14 +429,11 @@ namespace telmeren.Ikelo.DataExport
         int imgHeight=150;
 
         /// <summary>
-        /// The base constructor runs first, so clientParameters is still unset when this header is
-        /// written; the client columns in this header depend on what the base class holds at that
-        /// point.
+        /// The header is not written here but by the caller, once clientParameters is set.
         /// </summary>
         internal HtmlWriter(string path, PropertyInfo[] properties, string SaveImagesPath) : base(path, properties)
         {
             saveImages = SaveImagesPath;
-            WriteHeader();
         }
         internal override void WriteHeader()
         {

@@ -1,0 +1,19 @@
+namespace telmeren.Ikelo.Data
+{
+    /// <summary>
+    /// The body dimensions of a measurement; each public property is one body column of the export.
+    /// </summary>
+    public class Antro
+    {
+        public double Weight { get; set; }
+        public double Length { get; set; }
+        public double ShoulderWidth { get; set; }
+        public double SternumWidth { get; set; }
+        public double WaistWidth { get; set; }
+        public double ButtocksWidth { get; set; }
+        public double ShoulderHeight { get; set; }
+        public double SternumHeight { get; set; }
+        public double WaistHeight { get; set; }
+        public double ButtocksHeight { get; set; }
+    }
+}
