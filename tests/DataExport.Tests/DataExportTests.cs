@@ -4,7 +4,6 @@ using System.Drawing;
 using System.IO;
 using System.IO.Compression;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using telmeren.Ikelo.Data;
 using Xunit;
@@ -69,6 +68,27 @@ namespace telmeren.Ikelo.DataExport.Tests
             DateTime end = DateTime.Now.AddSeconds(30);
             while (Get<Button>("btnStart").Text != "Start" && DateTime.Now < end)
                 Application.DoEvents();
+        }
+
+        /// <summary>
+        /// Message boxes are modal: a timer running in their loop clicks the named button of the
+        /// box with that caption. Tells whether the box was shown.
+        /// </summary>
+        static bool Answer(string caption, string button, Action action)
+        {
+            bool shown = false;
+            Timer timer = new Timer { Interval = 200 };
+            timer.Tick += (s, e) =>
+            {
+                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text == caption);
+                if (box == null) return;
+                shown = true;
+                box.Controls.OfType<Button>().Single(b => b.Text == button).PerformClick();
+            };
+            timer.Start();
+            action();
+            timer.Dispose();
+            return shown;
         }
 
         [Fact]
@@ -139,23 +159,29 @@ namespace telmeren.Ikelo.DataExport.Tests
         [Fact]
         public void UncreatableExportFile_ShowsErrorAndDoesNotStart()
         {
-            // The message box is modal: a timer running in its loop closes the box titled "error".
-            Timer closer = new Timer { Interval = 200 };
-            bool shown = false;
-            closer.Tick += (s, e) =>
-            {
-                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text == "error");
-                shown |= box != null;
-                box?.Close();
-            };
-            closer.Start();
             Get<TextBox>("txtExportTo").Text = Path.Combine(outDir, "missing", "export.txt");
-            Get<Button>("btnStart").PerformClick();
-            closer.Stop();
 
-            Assert.True(shown);
+            Assert.True(Answer("error", "OK", Get<Button>("btnStart").PerformClick));
             Assert.Equal("start", Get<Button>("btnStart").Text);
             Assert.Contains("error creating logfile", Get<TextBox>("textBox1").Text);
+        }
+
+        [Fact]
+        public void FullImagesFolder_StopsTheStartOnNoAndIsEmptiedOnYes()
+        {
+            Get<RadioButton>("rHTML").PerformClick();
+            string old = Path.Combine(Directory.CreateDirectory(Path.Combine(outDir, "images")).FullName, "old.jpg");
+            File.WriteAllText(old, "");
+            Get<TextBox>("txtExportTo").Text = Path.Combine(outDir, "export.html");
+
+            Assert.True(Answer("Warning", "No", Get<Button>("btnStart").PerformClick));
+            Assert.Equal("start", Get<Button>("btnStart").Text);
+            Assert.True(File.Exists(old));
+            Assert.False(File.Exists(Path.Combine(outDir, "export.html")));
+
+            Assert.True(Answer("Warning", "Yes", Get<Button>("btnStart").PerformClick));
+            WaitForStart();
+            Assert.False(File.Exists(old));
         }
 
         [Fact]
