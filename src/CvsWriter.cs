@@ -5,7 +5,8 @@ using telmeren.Ikelo.Data;
 namespace telmeren.Ikelo.DataExport
 {
     /// <summary>
-    /// The CSV (.txt) export: the same columns as HtmlWriter, separated by ";".
+    /// The CSV (.txt) export: the same columns as HtmlWriter, separated by ";"; a ";" inside a client
+    /// value becomes "," so the value stays one field.
     /// </summary>
     class CvsWriter : Writer
     {
@@ -27,7 +28,7 @@ namespace telmeren.Ikelo.DataExport
         {
             List<string> fields = new List<string> { m.FileName, m.DateCreated.ToShortDateString() };
             foreach (PropertyInfo prop in clientParameters)
-                fields.Add(prop.GetValue(m.Client, null).ToString().Replace("\r", " ").Replace("\n", " "));
+                fields.Add(prop.GetValue(m.Client, null).ToString().Replace("\r", " ").Replace("\n", " ").Replace(";", ","));
             foreach (PropertyInfo prop in bodyParameters)
                 fields.Add(((double)prop.GetValue(m.BodyDimensions, null)).ToString("F1"));
             writer.WriteLine(string.Join(";", fields));

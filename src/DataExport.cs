@@ -66,10 +66,10 @@ namespace telmeren.Ikelo.DataExport
 
         private void btnStart_Click(object sender, EventArgs e)
         {
-            if (btnStart.Text.ToUpper() == "START")
+            if (btnStart.Text.ToUpper() == "START" && !backgroundWorker.IsBusy)
             {
                 //check if user is intersted to save images
-                if (rHTML.Checked)
+                if (rHTML.Checked && chkSaveImages.Checked)
                 {
 
                     SaveImageFolder = new FileInfo(txtExportTo.Text).Directory?.ToString() + "\\images";
@@ -122,8 +122,18 @@ namespace telmeren.Ikelo.DataExport
                 
                 if (rHTML.Checked)
                 {
-                    myWriter = new HtmlWriter(txtExportTo.Text, BodyMeasurements.ToArray(), chkSaveImages.Checked ? SaveImageFolder : "");
-                    myWriter.clientParameters = ClientParameters.ToArray();
+                    try
+                    {
+                        myWriter = new HtmlWriter(txtExportTo.Text, BodyMeasurements.ToArray(), chkSaveImages.Checked ? SaveImageFolder : "");
+                        myWriter.clientParameters = ClientParameters.ToArray();
+                    }
+                    catch (Exception ex)
+                    {
+                        nLogger.Error(ex, "error creating logfile");
+                        MessageBox.Show("Error creating export file", "error");
+                        Cursor = Cursors.Default;
+                        return;
+                    }
                 }
                 else
                 {
@@ -148,7 +158,18 @@ namespace telmeren.Ikelo.DataExport
                 files = new List<string>();
                 // The whole tree is listed before the worker starts, so the file count is known
                 // for the progress percentage.
-                getAllFiles(txtRootFolder.Text, "*.c8z", ref files);
+                try
+                {
+                    getAllFiles(txtRootFolder.Text, "*.c8z", ref files);
+                }
+                catch (Exception ex)
+                {
+                    nLogger.Error(ex, "error reading root folder");
+                    MessageBox.Show("Error reading root folder", "error");
+                    myWriter.Dispose();
+                    Cursor = Cursors.Default;
+                    return;
+                }
 
                 progressBar1.Maximum = 100;
                 btnStart.Text = "cancel";
@@ -157,7 +178,8 @@ namespace telmeren.Ikelo.DataExport
             else
             {
                 // Only a request is sent here; the worker stops at its next check and
-                // RunWorkerCompleted restores the button and cursor.
+                // RunWorkerCompleted restores the button and cursor. A click before then lands
+                // here too, so no run starts while the worker is still busy.
                 backgroundWorker.CancelAsync();
                 btnStart.Text = "start";
             }
@@ -299,7 +321,7 @@ namespace telmeren.Ikelo.DataExport
                     // Percentage is computed before the export of this file, so the first file
                     // reports a nonzero value and the last reports exactly 100; with 3 files the
                     // values are 33, 66 and 100.
-                    backgroundWorker.ReportProgress((int)((i * 100.0) / files.Count), userObject);
+                    backgroundWorker.ReportProgress((int)((i * 100.0) / files.Count), new UserObject(i, path));
                     Export(new Data.Measurement(path));
                     processed++;
                 }
@@ -467,7 +489,7 @@ namespace telmeren.Ikelo.DataExport
             writer.Write("<tr>");
             // Backslashes are turned into forward slashes and the whole link is HTML-encoded so a
             // network path can be clicked from the page.
-            writer.Write("<td><a href=\"" + WebUtility.HtmlEncode("file:////" + m.FileName.Replace("\\", "//")) + "\">" + index.ToString() + "</td>");
+            writer.Write("<td><a href=\"" + WebUtility.HtmlEncode("file:////" + m.FileName.Replace("\\", "//")) + "\">" + index.ToString() + "</a></td>");
             writer.Write("<td>" + m.DateCreated.ToShortDateString() + "</td>");
 
             foreach (PropertyInfo prop in clientParameters)
@@ -491,15 +513,15 @@ namespace telmeren.Ikelo.DataExport
                 // one export; that is why the start of a run empties the images folder.
                 imageName = saveImages + "\\" + index.ToString() + "_" + "left" + ".jpg";
                 ih.Save(m.ImageFrontLeftEdge, imgWidth, imgHeight, 90, imageName);
-                writer.Write("<td><img src=\"" + imageName + "\"</td>");
+                writer.Write("<td><img src=\"" + imageName + "\"></td>");
 
                 imageName = saveImages + "\\" + index.ToString() + "_" + "right" + ".jpg";
                 ih.Save(m.ImageFrontRightEdge, imgWidth, imgHeight, 90, imageName);
-                writer.Write("<td><img src=\"" + imageName + "\"</td>");
+                writer.Write("<td><img src=\"" + imageName + "\"></td>");
 
                 imageName = saveImages + "\\" + index.ToString() + "_" + "side" + ".jpg";
                 ih.Save(m.ImageSideLeftEdge, imgWidth, imgHeight, 90, imageName);
-                writer.Write("<td><img src=\"" + imageName + "\"</td>");
+                writer.Write("<td><img src=\"" + imageName + "\"></td>");
             }
             writer.WriteLine("</tr>");
 

@@ -132,6 +132,7 @@ namespace telmeren.Ikelo.DataExport.Tests
 
             Assert.Equal("FileName;Date Measurement;Name;Remarks;Country;DateBirth;Gender;Weight;Length;ShoulderWidth;SternumWidth;WaistWidth;ButtocksWidth;ShoulderHeight;SternumHeight;WaistHeight;ButtocksHeight", lines[0]);
             Assert.Equal(new[] { "0001.c8z", "0005.c8z" }, lines.Skip(1).Select(l => Path.GetFileName(l.Split(';')[0])).OrderBy(n => n));
+            Assert.All(lines, l => Assert.Equal(17, l.Split(';').Length));
             Assert.Contains(lines, l => l.EndsWith(";Anna Peeters;;BE;" + new DateTime(1990, 5, 2) + ";F;62.5;1685.0;372.4;301.2;285.0;360.8;1395.0;1230.5;1040.0;860.2")
                 && l.Contains(";" + new DateTime(2026, 3, 14).ToShortDateString() + ";"));
             Assert.StartsWith("processed = 5, skipped = 0, errors = 1", Get<Label>("lblSummary").Text);
@@ -157,13 +158,26 @@ namespace telmeren.Ikelo.DataExport.Tests
         }
 
         [Fact]
-        public void UncreatableExportFile_ShowsErrorAndDoesNotStart()
+        public void UncreatableExportFileOrMissingRootFolder_ShowsErrorAndDoesNotStart()
         {
             Get<TextBox>("txtExportTo").Text = Path.Combine(outDir, "missing", "export.txt");
 
             Assert.True(Answer("error", "OK", Get<Button>("btnStart").PerformClick));
             Assert.Equal("start", Get<Button>("btnStart").Text);
             Assert.Contains("error creating logfile", Get<TextBox>("textBox1").Text);
+
+            Get<RadioButton>("rHTML").PerformClick();
+            Get<CheckBox>("chkSaveImages").Checked = false;
+            Assert.True(Answer("error", "OK", Get<Button>("btnStart").PerformClick));
+
+            Get<RadioButton>("rCSV").PerformClick();
+            string path = Path.Combine(outDir, "export.txt");
+            Get<TextBox>("txtExportTo").Text = path;
+            Get<TextBox>("txtRootFolder").Text = Path.Combine(outDir, "missing");
+            Assert.True(Answer("error", "OK", Get<Button>("btnStart").PerformClick));
+            Assert.Equal("start", Get<Button>("btnStart").Text);
+            Assert.Equal(Cursors.Default, form.Cursor);
+            Assert.StartsWith("FileName;", File.ReadAllLines(path).Single());
         }
 
         [Fact]
@@ -203,12 +217,16 @@ namespace telmeren.Ikelo.DataExport.Tests
         public void Cancel_StopsAfterCurrentFileAndClosesTheHtml()
         {
             Get<RadioButton>("rHTML").PerformClick();
+            Get<CheckBox>("chkSaveImages").Checked = false;
             string path = Path.Combine(outDir, "cancel.html");
             Get<TextBox>("txtExportTo").Text = path;
             Get<Button>("btnStart").PerformClick();
             // No message is pumped before the cancel, so the worker, which logs the broken file
             // through the log box on this thread, cannot pass that file before it sees the request.
             Get<Button>("btnStart").PerformClick();
+            // The button reads "start" again before the worker has stopped; a click then starts
+            // no second run on the file that is still open, so no error is shown.
+            Assert.False(Answer("error", "OK", Get<Button>("btnStart").PerformClick));
             WaitForStart();
 
             Assert.Equal("cancelled", Get<Label>("lblCurrent").Text);
