@@ -32,19 +32,19 @@ namespace telmeren.Ikelo.DataExport
             this.panel1 = new System.Windows.Forms.Panel();
             this.rHTML = new System.Windows.Forms.RadioButton();
             this.rCSV = new System.Windows.Forms.RadioButton();
-            this.panel2 = new System.Windows.Forms.Panel();
+            this.pSaveImages = new System.Windows.Forms.Panel();
             this.chkSaveImages = new System.Windows.Forms.CheckBox();
             this.pBodyParameters = new System.Windows.Forms.Panel();
             this.groupBox1 = new System.Windows.Forms.GroupBox();
             this.chkIncludeSpecial = new System.Windows.Forms.CheckBox();
             this.chkIncludeError = new System.Windows.Forms.CheckBox();
             this.chkIncludeNotChecked = new System.Windows.Forms.CheckBox();
-            this.textBox1 = new telmeren.Winforms.Controls.ThreadSafe.TextBox();
+            this.txtLog = new telmeren.Winforms.Controls.ThreadSafe.TextBox();
             this.pClientParameters = new System.Windows.Forms.Panel();
-            this.checkBox1 = new System.Windows.Forms.CheckBox();
-            this.checkBox2 = new System.Windows.Forms.CheckBox();
+            this.chkAllClientParameters = new System.Windows.Forms.CheckBox();
+            this.chkAllBodyParameters = new System.Windows.Forms.CheckBox();
             this.panel1.SuspendLayout();
-            this.panel2.SuspendLayout();
+            this.pSaveImages.SuspendLayout();
             this.groupBox1.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -151,7 +151,7 @@ namespace telmeren.Ikelo.DataExport
             // 
             this.panel1.Controls.Add(this.rHTML);
             this.panel1.Controls.Add(this.rCSV);
-            this.panel1.Controls.Add(this.panel2);
+            this.panel1.Controls.Add(this.pSaveImages);
             this.panel1.Location = new System.Drawing.Point(93, 67);
             this.panel1.Name = "panel1";
             this.panel1.Size = new System.Drawing.Size(315, 29);
@@ -180,14 +180,14 @@ namespace telmeren.Ikelo.DataExport
             this.rCSV.Text = "CSV";
             this.rCSV.UseVisualStyleBackColor = true;
             // 
-            // panel2
+            // pSaveImages
             // 
-            this.panel2.Controls.Add(this.chkSaveImages);
-            this.panel2.Enabled = false;
-            this.panel2.Location = new System.Drawing.Point(163, 3);
-            this.panel2.Name = "panel2";
-            this.panel2.Size = new System.Drawing.Size(148, 23);
-            this.panel2.TabIndex = 0;
+            this.pSaveImages.Controls.Add(this.chkSaveImages);
+            this.pSaveImages.Enabled = false;
+            this.pSaveImages.Location = new System.Drawing.Point(163, 3);
+            this.pSaveImages.Name = "pSaveImages";
+            this.pSaveImages.Size = new System.Drawing.Size(148, 23);
+            this.pSaveImages.TabIndex = 0;
             // 
             // chkSaveImages
             // 
@@ -253,17 +253,17 @@ namespace telmeren.Ikelo.DataExport
             this.chkIncludeNotChecked.Text = "NOT CHECKED";
             this.chkIncludeNotChecked.UseVisualStyleBackColor = true;
             // 
-            // textBox1
+            // txtLog
             // 
-            this.textBox1.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
+            this.txtLog.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
             | System.Windows.Forms.AnchorStyles.Left) 
             | System.Windows.Forms.AnchorStyles.Right)));
-            this.textBox1.Location = new System.Drawing.Point(15, 191);
-            this.textBox1.Multiline = true;
-            this.textBox1.Name = "textBox1";
-            this.textBox1.Size = new System.Drawing.Size(705, 263);
-            this.textBox1.TabIndex = 8;
-            this.textBox1.TextChanged += new System.EventHandler(this.textBox1_TextChanged);
+            this.txtLog.Location = new System.Drawing.Point(15, 191);
+            this.txtLog.Multiline = true;
+            this.txtLog.Name = "txtLog";
+            this.txtLog.Size = new System.Drawing.Size(705, 263);
+            this.txtLog.TabIndex = 8;
+            this.txtLog.TextChanged += new System.EventHandler(this.txtLog_TextChanged);
             // 
             // pClientParameters
             // 
@@ -275,43 +275,43 @@ namespace telmeren.Ikelo.DataExport
             this.pClientParameters.Size = new System.Drawing.Size(179, 263);
             this.pClientParameters.TabIndex = 13;
             // 
-            // checkBox1
+            // chkAllClientParameters
             // 
-            this.checkBox1.AutoSize = true;
-            this.checkBox1.Checked = true;
-            this.checkBox1.CheckState = System.Windows.Forms.CheckState.Checked;
-            this.checkBox1.Location = new System.Drawing.Point(732, 173);
-            this.checkBox1.Name = "checkBox1";
-            this.checkBox1.Size = new System.Drawing.Size(15, 14);
-            this.checkBox1.TabIndex = 14;
-            this.checkBox1.UseVisualStyleBackColor = true;
-            this.checkBox1.CheckedChanged += new System.EventHandler(this.checkBox1_CheckedChanged);
+            this.chkAllClientParameters.AutoSize = true;
+            this.chkAllClientParameters.Checked = true;
+            this.chkAllClientParameters.CheckState = System.Windows.Forms.CheckState.Checked;
+            this.chkAllClientParameters.Location = new System.Drawing.Point(732, 173);
+            this.chkAllClientParameters.Name = "chkAllClientParameters";
+            this.chkAllClientParameters.Size = new System.Drawing.Size(15, 14);
+            this.chkAllClientParameters.TabIndex = 14;
+            this.chkAllClientParameters.UseVisualStyleBackColor = true;
+            this.chkAllClientParameters.CheckedChanged += new System.EventHandler(this.chkAllClientParameters_CheckedChanged);
             // 
-            // checkBox2
+            // chkAllBodyParameters
             // 
-            this.checkBox2.AutoSize = true;
-            this.checkBox2.Checked = true;
-            this.checkBox2.CheckState = System.Windows.Forms.CheckState.Checked;
-            this.checkBox2.Location = new System.Drawing.Point(917, 173);
-            this.checkBox2.Name = "checkBox2";
-            this.checkBox2.Size = new System.Drawing.Size(15, 14);
-            this.checkBox2.TabIndex = 15;
-            this.checkBox2.UseVisualStyleBackColor = true;
-            this.checkBox2.CheckedChanged += new System.EventHandler(this.checkBox2_CheckedChanged);
+            this.chkAllBodyParameters.AutoSize = true;
+            this.chkAllBodyParameters.Checked = true;
+            this.chkAllBodyParameters.CheckState = System.Windows.Forms.CheckState.Checked;
+            this.chkAllBodyParameters.Location = new System.Drawing.Point(917, 173);
+            this.chkAllBodyParameters.Name = "chkAllBodyParameters";
+            this.chkAllBodyParameters.Size = new System.Drawing.Size(15, 14);
+            this.chkAllBodyParameters.TabIndex = 15;
+            this.chkAllBodyParameters.UseVisualStyleBackColor = true;
+            this.chkAllBodyParameters.CheckedChanged += new System.EventHandler(this.chkAllBodyParameters_CheckedChanged);
             // 
             // DataExport
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(1103, 466);
-            this.Controls.Add(this.checkBox2);
-            this.Controls.Add(this.checkBox1);
+            this.Controls.Add(this.chkAllBodyParameters);
+            this.Controls.Add(this.chkAllClientParameters);
             this.Controls.Add(this.pClientParameters);
             this.Controls.Add(this.groupBox1);
             this.Controls.Add(this.pBodyParameters);
             this.Controls.Add(this.panel1);
             this.Controls.Add(this.label1);
-            this.Controls.Add(this.textBox1);
+            this.Controls.Add(this.txtLog);
             this.Controls.Add(this.lblSummary);
             this.Controls.Add(this.lblCurrent);
             this.Controls.Add(this.progressBar1);
@@ -325,8 +325,8 @@ namespace telmeren.Ikelo.DataExport
             this.Load += new System.EventHandler(this.Main_Load);
             this.panel1.ResumeLayout(false);
             this.panel1.PerformLayout();
-            this.panel2.ResumeLayout(false);
-            this.panel2.PerformLayout();
+            this.pSaveImages.ResumeLayout(false);
+            this.pSaveImages.PerformLayout();
             this.groupBox1.ResumeLayout(false);
             this.groupBox1.PerformLayout();
             this.ResumeLayout(false);
@@ -347,12 +347,12 @@ namespace telmeren.Ikelo.DataExport
         private System.Windows.Forms.Label lblCurrent;
         private System.ComponentModel.BackgroundWorker backgroundWorker;
         private System.Windows.Forms.Label lblSummary;
-        private telmeren.Winforms.Controls.ThreadSafe.TextBox textBox1;
+        private telmeren.Winforms.Controls.ThreadSafe.TextBox txtLog;
         private System.Windows.Forms.Label label1;
         private System.Windows.Forms.Panel panel1;
         private System.Windows.Forms.RadioButton rHTML;
         private System.Windows.Forms.RadioButton rCSV;
-        private System.Windows.Forms.Panel panel2;
+        private System.Windows.Forms.Panel pSaveImages;
         private System.Windows.Forms.CheckBox chkSaveImages;
         private System.Windows.Forms.Panel pBodyParameters;
         private System.Windows.Forms.GroupBox groupBox1;
@@ -360,7 +360,7 @@ namespace telmeren.Ikelo.DataExport
         private System.Windows.Forms.CheckBox chkIncludeError;
         private System.Windows.Forms.CheckBox chkIncludeNotChecked;
         private System.Windows.Forms.Panel pClientParameters;
-        private System.Windows.Forms.CheckBox checkBox1;
-        private System.Windows.Forms.CheckBox checkBox2;
+        private System.Windows.Forms.CheckBox chkAllClientParameters;
+        private System.Windows.Forms.CheckBox chkAllBodyParameters;
     }
 }

@@ -367,7 +367,7 @@ namespace telmeren.Ikelo.DataExport
         /// <summary>
         /// Keeps the log box scrolled to the newest text as trace output is appended.
         /// </summary>
-        private void textBox1_TextChanged(object sender, EventArgs e)
+        private void txtLog_TextChanged(object sender, EventArgs e)
         {
             (sender as TextBox).SelectionStart = (sender as TextBox).Text.Length;
             TextBox t = sender as TextBox;
@@ -378,7 +378,7 @@ namespace telmeren.Ikelo.DataExport
         private void Main_Load(object sender, EventArgs e)
         {
             Text = Application.ProductName + " v." + new Version(Application.ProductVersion) + " - DATA CHECK";
-            traceTextBox = new TextBoxTraceListener(textBox1);
+            traceTextBox = new TextBoxTraceListener(txtLog);
             Trace.Listeners.Add(traceTextBox);
 
             //prepare client and body parameter lists
@@ -415,29 +415,29 @@ namespace telmeren.Ikelo.DataExport
         {
             // The image option only makes sense for HTML, so its panel is enabled only while HTML
             // is selected.
-            panel2.Enabled = rHTML.Checked;
+            pSaveImages.Enabled = rHTML.Checked;
             if (rHTML.Checked)
                 txtExportTo.Text = txtExportTo.Text.Replace(".txt", ".html");
             else
                 txtExportTo.Text = txtExportTo.Text.Replace(".html", ".txt");
         }
 
-        private void checkBox1_CheckedChanged(object sender, EventArgs e)
+        private void chkAllClientParameters_CheckedChanged(object sender, EventArgs e)
         {
             
             // Ticking the master box sets every parameter box in the panel to the same state.
             foreach(CheckBox c in pClientParameters.Controls)
             {
-                c.Checked = checkBox1.Checked;
+                c.Checked = chkAllClientParameters.Checked;
             }
             
         }
 
-        private void checkBox2_CheckedChanged(object sender, EventArgs e)
+        private void chkAllBodyParameters_CheckedChanged(object sender, EventArgs e)
         {
             foreach (CheckBox c in pBodyParameters.Controls)
             {
-                c.Checked = checkBox2.Checked;
+                c.Checked = chkAllBodyParameters.Checked;
             }
         }
     }

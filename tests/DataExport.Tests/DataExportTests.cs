@@ -105,17 +105,17 @@ namespace telmeren.Ikelo.DataExport.Tests
         {
             Get<TextBox>("txtExportTo").Text = "/tmp/x/test.txt";
             Get<RadioButton>("rHTML").PerformClick();
-            Assert.True(Get<Panel>("panel2").Enabled);
+            Assert.True(Get<Panel>("pSaveImages").Enabled);
             Assert.Equal("/tmp/x/test.html", Get<TextBox>("txtExportTo").Text);
             Get<RadioButton>("rCSV").PerformClick();
-            Assert.False(Get<Panel>("panel2").Enabled);
+            Assert.False(Get<Panel>("pSaveImages").Enabled);
             Assert.Equal("/tmp/x/test.txt", Get<TextBox>("txtExportTo").Text);
         }
 
         [Fact]
         public void TickAll_SetsEveryBoxOfItsList_AndOnlyTickedColumnsAreWritten()
         {
-            Get<CheckBox>("checkBox1").Checked = false;
+            Get<CheckBox>("chkAllClientParameters").Checked = false;
             Assert.All(Boxes("pClientParameters"), c => Assert.False(c.Checked));
             Assert.All(Boxes("pBodyParameters"), c => Assert.True(c.Checked));
             Boxes("pBodyParameters").Single(c => c.Text == "Length").Checked = false;
@@ -138,7 +138,7 @@ namespace telmeren.Ikelo.DataExport.Tests
             Assert.StartsWith("processed = 5, skipped = 0, errors = 1", Get<Label>("lblSummary").Text);
             Assert.Equal("6/6", Get<Label>("lblCurrent").Text.Split(' ')[0]);
 
-            TextBox log = Get<TextBox>("textBox1");
+            TextBox log = Get<TextBox>("txtLog");
             Assert.Contains("Error processing " + Path.Combine(Samples, "2026-04", "0006.c8z"), log.Text);
             Assert.Equal(log.Text.Length, log.SelectionStart);
         }
@@ -164,7 +164,7 @@ namespace telmeren.Ikelo.DataExport.Tests
 
             Assert.True(Answer("error", "OK", Get<Button>("btnStart").PerformClick));
             Assert.Equal("start", Get<Button>("btnStart").Text);
-            Assert.Contains("error creating logfile", Get<TextBox>("textBox1").Text);
+            Assert.Contains("error creating logfile", Get<TextBox>("txtLog").Text);
 
             Get<RadioButton>("rHTML").PerformClick();
             Get<CheckBox>("chkSaveImages").Checked = false;
