@@ -369,8 +369,8 @@ namespace telmeren.Ikelo.DataExport
         /// </summary>
         private void txtLog_TextChanged(object sender, EventArgs e)
         {
-            (sender as TextBox).SelectionStart = (sender as TextBox).Text.Length;
             TextBox t = sender as TextBox;
+            t.SelectionStart = t.Text.Length;
             t.ScrollToCaret();
             t.SelectionLength = 0;
         }
