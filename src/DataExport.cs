@@ -316,8 +316,6 @@ namespace telmeren.Ikelo.DataExport
                 try
                 {
                     i++;
-                    userObject.ID = i;
-                    userObject.FileName = path;
                     // Percentage is computed before the export of this file, so the first file
                     // reports a nonzero value and the last reports exactly 100; with 3 files the
                     // values are 33, 66 and 100.
